@@ -51,7 +51,7 @@ namespace PelvaTec
             pi.SetValue(lstMain, true, null);
         }
 
-        public short CRC16_2(byte[] Buf, int L)
+        public static short CRC16_2(byte[] Buf, int L)
         {
             int i, j;
             int CRCValue = 0xFFFF;
