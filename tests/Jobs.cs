@@ -24,6 +24,18 @@ namespace Tests
             return new[] { (ushort)bits, (ushort)(bits >> 16) };
         }
 
+        // The write dialog's step: waits out a poll that may still hold the port, fills the boxes from the first one on and writes
+        static Action<Form> Write(int first, params string[] texts)
+        {
+            return write =>
+            {
+                Ui.Wait(1200);
+                for (int i = 0; i < texts.Length; i++)
+                    Ui.Find<TextBox>(write, "txtValue" + (first + i)).Text = texts[i];
+                Ui.Click(write, "btnWrite");
+            };
+        }
+
         static string[] Values(Form form, string list, int first, int count)
         {
             return Enumerable.Range(first, count).Select(row => Ui.Value(form, list, row)).ToArray();
@@ -48,11 +60,18 @@ namespace Tests
         {
             string folder = Ui.NewFolder();
             List<string> messages = new List<string>();
-            string nameAfterRefusal = null;
+            string nameAfterRefusal = null, nameAfterCancel = null;
             frmMain.devName = "COM1";
             frmMain.devBaud = 9600;
             Ui.Run(form =>
             {
+                Ui.OnDialogs(settings =>
+                {
+                    Ui.Find<ComboBox>(settings, "cmbPort").Text = "/dev/ttyS9";
+                    Ui.Click(settings, "btnCancel");
+                });
+                Ui.Menu(form, "Настройки");
+                nameAfterCancel = frmMain.devName;
                 Ui.OnDialogs(settings =>
                 {
                     Ui.Find<ComboBox>(settings, "cmbPort").Text = " ";
@@ -67,7 +86,7 @@ namespace Tests
                 Assert.False(form.Visible);
             }, folder);
             Assert.Equal(new[] { "Внимание" }, messages);
-            Assert.Equal("COM1", nameAfterRefusal);
+            Assert.Equal(new[] { "COM1", "COM1" }, new[] { nameAfterCancel, nameAfterRefusal });
 
             frmMain.devName = "COM1";
             frmMain.devBaud = 9600;
@@ -103,7 +122,6 @@ namespace Tests
                     Assert.True(Ui.Pump(() => Ui.Value(form, "lstMain", 0) == "3", 5000), "no header shown");
                     Assert.Equal(HeaderTexts, Values(form, "lstMain", 0, 5));
                     Ui.Menu(form, "Завершить опрос");
-                    Ui.Wait(1200);
                 });
             }
         }
@@ -117,50 +135,34 @@ namespace Tests
                 Ui.Run(form =>
                 {
                     Ui.Menu(form, "Начать опрос");
-                    Ui.OnDialogs(write =>
-                    {
-                        Ui.Wait(1200);
-                        Ui.Find<TextBox>(write, "txtValue0").Text = "42.25";
-                        Ui.Click(write, "btnWrite");
-                    }, Ui.Message(messages));
+                    Ui.OnDialogs(Write(0, "0.1"), Ui.Message(messages));
                     Ui.DoubleClick(form, "lst1", 0);
-                    Ui.OnDialogs(write =>
-                    {
-                        Ui.Wait(1200);
-                        Ui.Find<TextBox>(write, "txtValue2").Text = "1234";
-                        Ui.Click(write, "btnWrite");
-                    }, Ui.Message(messages));
+                    Ui.OnDialogs(Write(2, "1234"), Ui.Message(messages));
                     Ui.DoubleClick(form, "lst1", 36);
                     Assert.True(Ui.Pump(() => Ui.Value(form, "lst1", 37) == "1234", 5000), "pulse length not polled back");
-                    Assert.Equal(42.25f.ToString(), Ui.Value(form, "lst1", 0));
+                    Assert.Equal(0.1f.ToString(), Ui.Value(form, "lst1", 0));
 
                     Ui.Tab(form, 4);
-                    Ui.OnDialogs(write =>
-                    {
-                        Ui.Wait(1200);
-                        for (int i = 0; i < 5; i++)
-                            Ui.Find<TextBox>(write, "txtValue" + i).Text = HeaderTexts[i];
-                        Ui.Click(write, "btnWrite");
-                    }, Ui.Message(messages));
+                    Ui.OnDialogs(Write(0, HeaderTexts), Ui.Message(messages));
                     Ui.DoubleClick(form, "lstMain", 2);
                     Assert.True(Ui.Pump(() => Ui.Value(form, "lstMain", 4) == "14.12.2026", 5000), "header not polled back");
                     Assert.Equal(HeaderTexts, Values(form, "lstMain", 0, 5));
                     Ui.Menu(form, "Завершить опрос");
-                    Ui.Wait(1200);
                 });
                 Assert.Equal(new[] { "Запись", "Запись", "Запись" }, messages);
-                Assert.Equal(Float(42.25f), line.Device.Block(1000).Take(2));
+                Assert.Equal(Float(0.1f), line.Device.Block(1000).Take(2));
                 Assert.Equal(new ushort[] { 0, 0, 1234, 0, 0 }, line.Device.Block(500).Take(5));
                 Assert.Equal(Header, line.Device.Block(100).Take(18));
             }
         }
 
         [Fact]
-        public void WriteRefusesAValueThatIsNotANumber()
+        public void WriteRefusesAValueThatIsNotANumberAndSaysWhenTheDeviceIsSilent()
         {
             using (Line line = new Line())
             {
                 List<string> messages = new List<string>();
+                bool stillOpen = false;
                 Ui.Run(form =>
                 {
                     Ui.OnDialogs(write =>
@@ -172,9 +174,19 @@ namespace Tests
                     }, Ui.Message(messages));
                     Ui.Tab(form, 2);
                     Ui.DoubleClick(form, "lst3", 0);
+                    Assert.Empty(line.Device.Blocks);
+
+                    frmMain.devName = Path.Combine(Path.GetDirectoryName(line.Port), "device"); // the device's own end: no one answers there
+                    Ui.OnDialogs(write =>
+                    {
+                        Write(0, "7")(write);
+                        stillOpen = write.Visible;
+                        write.Close();
+                    }, Ui.Message(messages));
+                    Ui.DoubleClick(form, "lst3", 0);
                 });
-                Assert.Equal(new[] { "Внимание" }, messages);
-                Assert.Empty(line.Device.Blocks);
+                Assert.Equal(new[] { "Внимание", "Внимание" }, messages);
+                Assert.True(stillOpen);
             }
         }
 

@@ -30,9 +30,19 @@ namespace Tests
                     {
                         form.Show();
                         Pump(() => Rows(form, "lstMain").Count == 5, 5000);
-                        body(form);
-                        if (form.Visible)
-                            form.Close();
+                        try
+                        {
+                            body(form);
+                        }
+                        finally
+                        {
+                            // no poll may outlive its test and its line
+                            frmMain.bRun = frmMain.bMenuRun = false;
+                            FieldInfo polling = typeof(frmMain).GetField("bPort", BindingFlags.Instance | BindingFlags.NonPublic);
+                            Pump(() => !(bool)polling.GetValue(form), 3000);
+                            if (form.Visible)
+                                form.Close();
+                        }
                     }
                 }
                 catch (Exception e)
