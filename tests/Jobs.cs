@@ -119,7 +119,7 @@ namespace Tests
                     Assert.Equal("0", Ui.Value(form, "lst1", 0));
 
                     Ui.Tab(form, 4);
-                    Assert.True(Ui.Pump(() => Ui.Value(form, "lstMain", 0) == "3", 5000), "no header shown");
+                    Ui.Pump(() => Values(form, "lstMain", 0, 5).SequenceEqual(HeaderTexts), 5000);
                     Assert.Equal(HeaderTexts, Values(form, "lstMain", 0, 5));
                     Ui.Menu(form, "Завершить опрос");
                 });
@@ -145,7 +145,7 @@ namespace Tests
                     Ui.Tab(form, 4);
                     Ui.OnDialogs(Write(0, HeaderTexts), Ui.Message(messages));
                     Ui.DoubleClick(form, "lstMain", 2);
-                    Assert.True(Ui.Pump(() => Ui.Value(form, "lstMain", 4) == "14.12.2026", 5000), "header not polled back");
+                    Ui.Pump(() => Values(form, "lstMain", 0, 5).SequenceEqual(HeaderTexts), 5000);
                     Assert.Equal(HeaderTexts, Values(form, "lstMain", 0, 5));
                     Ui.Menu(form, "Завершить опрос");
                 });

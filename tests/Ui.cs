@@ -51,8 +51,10 @@ namespace Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(60000))
+                throw new TimeoutException("UI: still waiting after a minute, on a dialog that no step answers");
             if (error != null)
                 throw new Exception("UI: " + error.Message, error);
         }
