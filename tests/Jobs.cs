@@ -29,7 +29,7 @@ namespace Tests
         {
             return write =>
             {
-                Ui.Wait(1200);
+                Ui.WaitForPoll(Application.OpenForms.OfType<frmMain>().Single());
                 for (int i = 0; i < texts.Length; i++)
                     Ui.Find<TextBox>(write, "txtValue" + (first + i)).Text = texts[i];
                 Ui.Click(write, "btnWrite");

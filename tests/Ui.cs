@@ -38,8 +38,7 @@ namespace Tests
                         {
                             // no poll may outlive its test and its line
                             frmMain.bRun = frmMain.bMenuRun = false;
-                            FieldInfo polling = typeof(frmMain).GetField("bPort", BindingFlags.Instance | BindingFlags.NonPublic);
-                            Pump(() => !(bool)polling.GetValue(form), 3000);
+                            WaitForPoll(form);
                             if (form.Visible)
                                 form.Close();
                         }
@@ -77,9 +76,11 @@ namespace Tests
             return until();
         }
 
-        public static void Wait(int milliseconds)
+        // Until the main window's poll thread, if one runs, has let go of the port
+        public static void WaitForPoll(frmMain form)
         {
-            Pump(() => false, milliseconds);
+            FieldInfo polling = typeof(frmMain).GetField("bPort", BindingFlags.Instance | BindingFlags.NonPublic);
+            Pump(() => !(bool)polling.GetValue(form), 3000);
         }
 
         public static T Find<T>(Control root, string name) where T : Control
