@@ -20,6 +20,7 @@ namespace PelvaTec
         public static float[] fFieldVar = new float[17];
         private bool bPort = false;
         private int myPage = 1;
+        private int myPollPage = 1;
         private bool bReady = false;
         public static bool bMenuRun = false;
         public static bool bWorkProgramLicensed = false;
@@ -423,7 +424,7 @@ namespace PelvaTec
             mySerPort = new SerialPort(devName, devBaud, Parity.None, 8, StopBits.One);
             mySerPort.Open();
 
-            if (myPage < 5)
+            if (myPollPage < 5)
             {
                 iBuffer = 0; 
                 iAddr = 1000;
@@ -438,12 +439,12 @@ namespace PelvaTec
                 Buf[iBuffer++] = (byte)(myCRC >> 8);
                 mySerPort.Write(Buf, 0, iBuffer);
                 Thread.Sleep(250);
-                iBuffer = mySerPort.BytesToRead;
+                iBuffer = Math.Min(mySerPort.BytesToRead, Buf.Length);
                 if (iBuffer > 0)
                 {
                     mySerPort.Read(Buf, 0, iBuffer);
                     myCRC = CRC16_2(Buf, iBuffer - 2);
-                    if ((Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)) && (iBuffer > 10))
+                    if ((iBuffer > 10) && (Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)))
                     {
                         for (i = 0; i < 17; i++)
                         {
@@ -457,7 +458,7 @@ namespace PelvaTec
                 }
 
                 iBuffer = 0;
-                iAddr = 1500 + (myPage - 1);
+                iAddr = 1500 + (myPollPage - 1);
                 Buf[iBuffer++] = 255;
                 Buf[iBuffer++] = 3;
                 Buf[iBuffer++] = (byte)(iAddr >> 8);
@@ -469,12 +470,12 @@ namespace PelvaTec
                 Buf[iBuffer++] = (byte)(myCRC >> 8);
                 mySerPort.Write(Buf, 0, iBuffer);
                 Thread.Sleep(250);
-                iBuffer = mySerPort.BytesToRead;
+                iBuffer = Math.Min(mySerPort.BytesToRead, Buf.Length);
                 if (iBuffer > 0)
                 {
                     mySerPort.Read(Buf, 0, iBuffer);
                     myCRC = CRC16_2(Buf, iBuffer - 2);
-                    if ((Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)) && (iBuffer > 10))
+                    if ((iBuffer > 10) && (Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)))
                     {
                         for (i = 0; i < 10; i++)
                         {
@@ -488,7 +489,7 @@ namespace PelvaTec
                 }
 
                 iBuffer = 0;
-                iAddr = 2000 + (myPage - 1);
+                iAddr = 2000 + (myPollPage - 1);
                 Buf[iBuffer++] = 255;
                 Buf[iBuffer++] = 3;
                 Buf[iBuffer++] = (byte)(iAddr >> 8);
@@ -500,12 +501,12 @@ namespace PelvaTec
                 Buf[iBuffer++] = (byte)(myCRC >> 8);
                 mySerPort.Write(Buf, 0, iBuffer);
                 Thread.Sleep(250);
-                iBuffer = mySerPort.BytesToRead;
+                iBuffer = Math.Min(mySerPort.BytesToRead, Buf.Length);
                 if (iBuffer > 0)
                 {
                     mySerPort.Read(Buf, 0, iBuffer);
                     myCRC = CRC16_2(Buf, iBuffer - 2);
-                    if ((Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)) && (iBuffer > 10))
+                    if ((iBuffer > 10) && (Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)))
                     {
                         for (i = 0; i < 8; i++)
                         {
@@ -519,7 +520,7 @@ namespace PelvaTec
                 }
 
                 iBuffer = 0;
-                iAddr = 500 + (myPage - 1);
+                iAddr = 500 + (myPollPage - 1);
                 Buf[iBuffer++] = 255;
                 Buf[iBuffer++] = 3;
                 Buf[iBuffer++] = (byte)(iAddr >> 8);
@@ -531,12 +532,12 @@ namespace PelvaTec
                 Buf[iBuffer++] = (byte)(myCRC >> 8);
                 mySerPort.Write(Buf, 0, iBuffer);
                 Thread.Sleep(250);
-                iBuffer = mySerPort.BytesToRead;
+                iBuffer = Math.Min(mySerPort.BytesToRead, Buf.Length);
                 if (iBuffer > 0)
                 {
                     mySerPort.Read(Buf, 0, iBuffer);
                     myCRC = CRC16_2(Buf, iBuffer - 2);
-                    if ((Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)) && (iBuffer > 10))
+                    if ((iBuffer > 10) && (Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)))
                     {
                         for (j = 0; j < 5; j++)
                             fVar[35 + j] = Buf[j * 2 + 3] * 256 + Buf[j * 2 + 4];
@@ -558,14 +559,14 @@ namespace PelvaTec
                 Buf[iBuffer++] = (byte)(myCRC >> 8);
                 mySerPort.Write(Buf, 0, iBuffer);
                 Thread.Sleep(250);
-                iBuffer = mySerPort.BytesToRead;
+                iBuffer = Math.Min(mySerPort.BytesToRead, Buf.Length);
                 if (iBuffer > 0)
                 {
                     mySerPort.Read(Buf, 0, iBuffer);
                     myCRC = CRC16_2(Buf, iBuffer - 2);
-                    if ((Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)) && (iBuffer > 10))
+                    if ((iBuffer > 10) && (Buf[iBuffer - 2] == (byte)myCRC) && (Buf[iBuffer - 1] == (byte)(myCRC >> 8)))
                     {
-                        sFieldVarS[0] = (Buf[5] * 16777216 + Buf[6] * 65536 + Buf[3] * 256 + Buf[4]).ToString();
+                        sFieldVarS[0] = (Buf[5] * 16777216L + Buf[6] * 65536 + Buf[3] * 256 + Buf[4]).ToString();
                         sFieldVarS[1] = Buf[8].ToString() + "." + Buf[7].ToString() + "." + Buf[10].ToString() + "." + Buf[9].ToString(); // main version
                         string strM = "";
                         for (i = 0 ; i < 20 ; i += 2)
@@ -576,7 +577,7 @@ namespace PelvaTec
                                 strM += ((char)Buf[11 + i]).ToString();                              
                         }
                         sFieldVarS[2] = strM;
-                        sFieldVarS[3] = (Buf[33] * 16777216 + Buf[34] * 65536 + Buf[31] * 256 + Buf[32]).ToString(); // серийный номер
+                        sFieldVarS[3] = (Buf[33] * 16777216L + Buf[34] * 65536 + Buf[31] * 256 + Buf[32]).ToString(); // серийный номер
                         strM = "";
                         if(Buf[36] != 0)
                             strM = Buf[36].ToString() + ".";
@@ -604,15 +605,15 @@ namespace PelvaTec
                 bReady = false;
                 for (i = 0; i < 40; i++)
                 {
-                    if (myPage == 1)
+                    if (myPollPage == 1)
                         lst1.Items[i].SubItems[1].Text = fVar[i].ToString();
-                    else if (myPage == 2)
+                    else if (myPollPage == 2)
                         lst2.Items[i].SubItems[1].Text = fVar[i].ToString();
-                    else if (myPage == 3)
+                    else if (myPollPage == 3)
                         lst3.Items[i].SubItems[1].Text = fVar[i].ToString();
-                    else if (myPage == 4)
+                    else if (myPollPage == 4)
                         lst4.Items[i].SubItems[1].Text = fVar[i].ToString();
-                    else if (myPage == 5)
+                    else if (myPollPage == 5)
                         if(i < 5)
                             lstMain.Items[i].SubItems[1].Text = sFieldVarS[i];
 
@@ -625,6 +626,7 @@ namespace PelvaTec
                 if (bRun)
                 {
                     bPort = true;
+                    myPollPage = myPage;
                     Thread myThrd = new Thread(Opros);
                     myThrd.Priority = ThreadPriority.Normal;
                     myThrd.Start();

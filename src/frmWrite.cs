@@ -146,7 +146,7 @@ namespace PelvaTec
                 mySerPort.Open();
                 mySerPort.Write(Buf, 0, iBuffer);
                 Thread.Sleep(250);
-                iBuffer = mySerPort.BytesToRead;
+                iBuffer = Math.Min(mySerPort.BytesToRead, Buf.Length);
                 if (iBuffer > 0)
                     mySerPort.Read(Buf, 0, iBuffer);
                 mySerPort.Close();

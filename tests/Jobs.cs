@@ -112,6 +112,15 @@ namespace Tests
                 {
                     Ui.Tab(form, 1);
                     Ui.Menu(form, "Начать опрос");
+                    // a reply of one byte, then one longer than the program's buffer: the poll shows nothing and goes on
+                    foreach (string reply in new[] { "printf x", "printf %0300d 0" })
+                        using (new Line(reply))
+                        {
+                            Ui.WaitForPoll(form);
+                            Ui.Pump(() => false, 1500);
+                            frmMain.devName = line.Port;
+                            Assert.True(Ui.WaitForPoll(form), "the poll thread ended on the reply and never let go of the port");
+                        }
                     Assert.True(Ui.Pump(() => Ui.Value(form, "lst2", 39) == "65535", 5000), "no pulse lengths shown");
                     Assert.Equal(new[] { 1.5f.ToString(), (-3.25f).ToString() }, new[] { Ui.Value(form, "lst2", 0), Ui.Value(form, "lst2", 16) });
                     Assert.Equal(new[] { 0.125f.ToString(), "0", 1000.5f.ToString() }, new[] { Ui.Value(form, "lst2", 26), Ui.Value(form, "lst2", 27), Ui.Value(form, "lst2", 34) });
@@ -184,8 +193,14 @@ namespace Tests
                         write.Close();
                     }, Ui.Message(messages));
                     Ui.DoubleClick(form, "lst3", 0);
+
+                    using (new Line("printf %0300d 0")) // a reply longer than the dialog's buffer
+                    {
+                        Ui.OnDialogs(write => { Write(0, "7")(write); write.Close(); }, Ui.Message(messages));
+                        Ui.DoubleClick(form, "lst3", 0);
+                    }
                 });
-                Assert.Equal(new[] { "Внимание", "Внимание" }, messages);
+                Assert.Equal(new[] { "Внимание", "Внимание", "Внимание" }, messages);
                 Assert.True(stillOpen);
             }
         }

@@ -77,10 +77,10 @@ namespace Tests
         }
 
         // Until the main window's poll thread, if one runs, has let go of the port
-        public static void WaitForPoll(frmMain form)
+        public static bool WaitForPoll(frmMain form)
         {
             FieldInfo polling = typeof(frmMain).GetField("bPort", BindingFlags.Instance | BindingFlags.NonPublic);
-            Pump(() => !(bool)polling.GetValue(form), 3000);
+            return Pump(() => !(bool)polling.GetValue(form), 3000);
         }
 
         public static T Find<T>(Control root, string name) where T : Control
@@ -149,22 +149,26 @@ namespace Tests
         }
     }
 
-    // A socat pty pair with the device stand-in on one end; Port is the end for the program
+    // A socat pty pair with the device stand-in on one end; Port is the end for the program.
+    // Given a reply, a shell command answers each 8-byte request with what it prints instead.
     sealed class Line : IDisposable
     {
         private readonly Process socat;
         public readonly ModbusDevice Device;
         public readonly string Port;
 
-        public Line()
+        public Line(string reply = null)
         {
             string folder = Ui.NewFolder();
             Port = Path.Combine(folder, "port");
-            socat = Process.Start("socat", "pty,raw,echo=0,link=" + folder + "/device pty,raw,echo=0,link=" + Port);
-            Assert.True(Ui.Pump(() => File.Exists(Port) && File.Exists(folder + "/device"), 5000), "socat gave no pty pair");
+            string device = reply == null ? "pty,raw,echo=0,link=" + folder + "/device" : "\"SYSTEM:while test $(head -c 8 | wc -c) = 8; do " + reply + "; done\"";
+            socat = Process.Start("socat", device + " pty,raw,echo=0,link=" + Port);
+            Assert.True(Ui.Pump(() => File.Exists(Port) && (reply != null || File.Exists(folder + "/device")), 5000), "socat gave no pty pair");
+            frmMain.devName = Port;
+            if (reply != null)
+                return;
             Device = new ModbusDevice(folder + "/device");
             new Thread(() => { try { Device.Run(); } catch (Exception) { } }) { IsBackground = true }.Start();
-            frmMain.devName = Port;
         }
 
         public void Dispose()
