@@ -59,7 +59,7 @@ namespace PelvaTec
             this.lst3 = new System.Windows.Forms.ListView();
             this.tbp4 = new System.Windows.Forms.TabPage();
             this.lst4 = new System.Windows.Forms.ListView();
-            this.tpbMain = new System.Windows.Forms.TabPage();
+            this.tbpMain = new System.Windows.Forms.TabPage();
             this.lstMain = new System.Windows.Forms.ListView();
             this.tmrMain = new System.Windows.Forms.Timer(this.components);
             this.nicMain = new System.Windows.Forms.NotifyIcon(this.components);
@@ -69,7 +69,7 @@ namespace PelvaTec
             this.tbp2.SuspendLayout();
             this.tbp3.SuspendLayout();
             this.tbp4.SuspendLayout();
-            this.tpbMain.SuspendLayout();
+            this.tbpMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnuStrip
@@ -172,7 +172,7 @@ namespace PelvaTec
             this.tbcMain.Controls.Add(this.tbp2);
             this.tbcMain.Controls.Add(this.tbp3);
             this.tbcMain.Controls.Add(this.tbp4);
-            this.tbcMain.Controls.Add(this.tpbMain);
+            this.tbcMain.Controls.Add(this.tbpMain);
             this.tbcMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbcMain.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.tbcMain.Location = new System.Drawing.Point(0, 27);
@@ -362,16 +362,16 @@ namespace PelvaTec
             this.lst4.View = System.Windows.Forms.View.Details;
             this.lst4.DoubleClick += new System.EventHandler(this.lst1_DoubleClick);
             // 
-            // tpbMain
+            // tbpMain
             // 
-            this.tpbMain.Controls.Add(this.lstMain);
-            this.tpbMain.Location = new System.Drawing.Point(4, 29);
-            this.tpbMain.Name = "tpbMain";
-            this.tpbMain.Padding = new System.Windows.Forms.Padding(3);
-            this.tpbMain.Size = new System.Drawing.Size(616, 801);
-            this.tpbMain.TabIndex = 4;
-            this.tpbMain.Text = "Заголовок";
-            this.tpbMain.UseVisualStyleBackColor = true;
+            this.tbpMain.Controls.Add(this.lstMain);
+            this.tbpMain.Location = new System.Drawing.Point(4, 29);
+            this.tbpMain.Name = "tbpMain";
+            this.tbpMain.Padding = new System.Windows.Forms.Padding(3);
+            this.tbpMain.Size = new System.Drawing.Size(616, 801);
+            this.tbpMain.TabIndex = 4;
+            this.tbpMain.Text = "Заголовок";
+            this.tbpMain.UseVisualStyleBackColor = true;
             // 
             // lstMain
             // 
@@ -433,7 +433,7 @@ namespace PelvaTec
             this.tbp2.ResumeLayout(false);
             this.tbp3.ResumeLayout(false);
             this.tbp4.ResumeLayout(false);
-            this.tpbMain.ResumeLayout(false);
+            this.tbpMain.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -457,7 +457,7 @@ namespace PelvaTec
         private System.Windows.Forms.ListView lst2;
         private System.Windows.Forms.ListView lst3;
         private System.Windows.Forms.ListView lst4;
-        private System.Windows.Forms.TabPage tpbMain;
+        private System.Windows.Forms.TabPage tbpMain;
         private System.Windows.Forms.ListView lstMain;
         private System.Windows.Forms.NotifyIcon nicMain;
         private System.Windows.Forms.ToolStripMenuItem itmHelp;
