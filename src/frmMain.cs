@@ -407,7 +407,7 @@ namespace PelvaTec
 
         private void tbcMain_Selected(object sender, TabControlEventArgs e)
         {
-            myPage = int.Parse(tbcMain.SelectedIndex.ToString()) + 1;
+            myPage = tbcMain.SelectedIndex + 1;
         }
 
         private void Opros()
