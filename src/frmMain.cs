@@ -668,12 +668,9 @@ namespace PelvaTec
             string path = System.IO.Directory.GetCurrentDirectory();
             System.IO.FileStream myFile = new System.IO.FileStream(path + "\\pelvatec.cfg", System.IO.FileMode.Create);
             System.IO.StreamWriter myWrt = new System.IO.StreamWriter(myFile);
-            string my_str = "[Application]";
-            myWrt.WriteLine(my_str);
-            my_str = "Communication=" + devName;
-            myWrt.WriteLine(my_str);
-            my_str = "Baudrate=" + devBaud.ToString();
-            myWrt.WriteLine(my_str);
+            myWrt.WriteLine("[Application]");
+            myWrt.WriteLine("Communication=" + devName);
+            myWrt.WriteLine("Baudrate=" + devBaud.ToString());
             myWrt.Close();
             myFile.Close();
         }
